@@ -154,8 +154,7 @@ void Awake()
 	{
 		HideAllControls();
 		FailDialogue.SetActive(true);
-		// Child 2 of the fail dialogue holds the message text; LevelFailedWater writes to child 1
-		// instead.
+		// Child 2 of the fail dialogue holds the message text.
 		FailDialogue.transform.GetChild(2).GetComponent<Text>().text = "You Failed the Mission!!!";
 
 		StartCoroutine(Delay());
@@ -171,7 +170,7 @@ void Awake()
 		mini_map.gameObject.SetActive(false);
 		FailDialogue.SetActive(true);
 	
-		FailDialogue.transform.GetChild(1).GetComponent<Text>().text = "You Missed the Target!!!";
+		FailDialogue.transform.GetChild(2).GetComponent<Text>().text = "You Missed the Target!!!";
 		StartCoroutine(Delay());
 	}
 

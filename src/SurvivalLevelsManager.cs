@@ -55,9 +55,8 @@ public class SurvivalLevelsManager : MonoBehaviour
             exit = Active_vehicle.GetComponent<RCCEnterExitCar>();
         }
 
-        // The dashboard is bound to child ("mode" - 1), so mode 1 uses child 0 and mode 2 uses
-        // child 1, not the vehicle activated above.
-        player.GetComponent<Vehicle_Shift>().Vehicle_Object[0].GetComponent<RCC_DashboardInputs>().currentCarController = vehicle.transform.GetChild(PlayerPrefs.GetInt("mode") - 1).GetComponent<RCC_CarControllerV3>();
+        // The dashboard is bound to the vehicle activated above.
+        player.GetComponent<Vehicle_Shift>().Vehicle_Object[0].GetComponent<RCC_DashboardInputs>().currentCarController = Active_vehicle.GetComponent<RCC_CarControllerV3>();
 
         // "Level" is 1-based: level 1 maps to AllLevels[0]; a stored value of 0 gives index -1 and
         // throws.

@@ -135,7 +135,7 @@ public static class Host
 				{
 					wheel.ground = phase == "Exit" ? null : other;
 				}
-				Engine.Send(self.gameObject, (trigger ? "OnTrigger" : "OnCollision") + phase, trigger ? other : new Collision { gameObject = other.gameObject, collider = other });
+				Engine.Send(self.gameObject, (trigger ? "OnTrigger" : "OnCollision") + phase, trigger ? other : new Collision { gameObject = other.gameObject });
 			}
 		}
 	}

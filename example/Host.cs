@@ -117,6 +117,7 @@ public static class Host
 	/// <summary>
 	/// Each object gets the other's collider in the collision messages, or the trigger messages
 	/// where either collider is a trigger; a wheel touching the other has it as its ground.
+	/// An object that is not shown has no collider in the engine: contact with it sends nothing.
 	/// </summary>
 	static void Contact(GameObject a, GameObject b, string[] phases)
 	{
@@ -124,6 +125,11 @@ public static class Host
 		if (ca == null || cb == null)
 		{
 			Console.WriteLine((ca == null ? a : b).name + " has no collider");
+			return;
+		}
+		if (!a.activeInHierarchy || !b.activeInHierarchy)
+		{
+			Console.WriteLine((a.activeInHierarchy ? b : a).name + " is not shown");
 			return;
 		}
 		bool trigger = ca.isTrigger || cb.isTrigger;

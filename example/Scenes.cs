@@ -200,13 +200,14 @@ public static class Scenes
 		manager.Tutorial = Make("Tutorial", null, false);
 		MakeButton("TutorialOk", manager.Tutorial, true, game.Toturial_Ok_Butten);
 
-		// Tools, the trolley they are loaded on, a pickup, a scrolling belt and an IK target.
+		// Tools (tool n in tractor level n, after its four parts), the trolley they are loaded on,
+		// a pickup, a scrolling belt and an IK target.
 		Button ikButton = MakeButton("IK", null, false, () => ik.setIk(true), ik.setToolPosition);
 		ik.activebutton = ikButton.gameObject;
 		ik.lookobj = new Transform[10];
 		for (int i = 0; i < 10; i++)
 		{
-			IKActivation tool = Make<IKActivation>("Tool" + (i + 1));
+			IKActivation tool = Make<IKActivation>("Tool" + (i + 1), manager.AllLevels[i]);
 			tool.gameObject.AddComponent<Collider>();
 			tool.transform.position = new Vector3(100 * (i + 1), 0, 5);
 			Make(tool.name + "Marker", tool.gameObject);

@@ -137,6 +137,7 @@ void Awake()
 	// Paused -> Pausing game and showing pause dialogue
 	public void PauseAction()
 	{
+		Time.timeScale = 0;
 		PauseDialogue.SetActive(true);
 
 		AdNetwork.Game_Over_Pause_Ads();

@@ -68,9 +68,12 @@ public GameObject activebutton;
              
             //if the IK is not active, set the position and rotation of the hand back to the original position
             else {          
-                // Only the right-hand position weight and the look weight are cleared here.
+                // Both hands' weights and the look weight are cleared here.
                 animator.SetIKPositionWeight(AvatarIKGoal.RightHand,0);
+                animator.SetIKRotationWeight(AvatarIKGoal.RightHand,0);
                 animator.SetIKRotation(AvatarIKGoal.RightHand, Quaternion.identity);  
+                animator.SetIKPositionWeight(AvatarIKGoal.LeftHand,0);
+                animator.SetIKRotationWeight(AvatarIKGoal.LeftHand,0);
                 animator.SetLookAtWeight(0);
             }
         }

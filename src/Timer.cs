@@ -120,9 +120,10 @@ public class Timer : MonoBehaviour
         // Seconds are not padded, so 4 minutes 5 seconds shows "4 : 5".
         this.gameObject.GetComponent<Text>().text = (string.Format("{0} : {1}", minutes, seconds));
 
-        // This stays true for about a second, so the block can run on many frames.
+        // This stays true for about a second, so the timer stops itself after the first frame.
         if (minutes == 0 && seconds == 0)
         {
+            enabled = false;
             PlayerPrefs.SetString("LevelEnd", "GameOver");
             PlayerPrefs.SetInt("timeUp", 1);
             PlayerPrefs.Save();

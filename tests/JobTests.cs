@@ -135,8 +135,10 @@ public class JobTests : GameTest
 		Level(1, 1);
 		Assert.Contains("pause ad", Run("click Pause"));
 		Assert.True(Shown("PauseDialogue"));
+		Assert.Equal(0, Time.timeScale);
 		Run("click Resume");
 		Assert.False(Shown("PauseDialogue"));
+		Assert.Equal(1, Time.timeScale);
 		Run("click Pause", "click Restart");
 		Assert.Equal("GamePlay", Scene);
 		Assert.False(Shown("PauseDialogue"));

@@ -182,8 +182,10 @@ public class RuleTests : GameTest
 		Assert.True(Shown("EnterTractor"));
 		Run("touch Player Tool1");
 		Assert.False(Shown("EnterTractor"));
-		Run("click IK", "leave Player Tool1");
+		Run("click IK", "wait 0.02", "leave Player Tool1", "wait 0.02");
 		Assert.False(Get<IKControl>("Player").ikActive);
+		Animator hands = Get<Animator>("Player");
+		Assert.All(hands.ikPositionWeights.Values.Concat(hands.ikRotationWeights.Values), weight => Assert.Equal(0, weight));
 		Assert.True(Shown("Tool1Marker"));
 		Assert.False(Shown("IK"));
 		Run("touch Player Trolley");

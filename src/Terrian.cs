@@ -97,7 +97,7 @@ public class Terrian : MonoBehaviour {
 				{
 					Debug.Log(grounds.materials[k].name);
 
-					if(grounds.materials[k].name.ToString().Contains("dirt_diff"))
+					if(grounds.materials[k].name.Contains("dirt_diff"))
 					{
 						// Renderer.materials returns a copy of the array, so a slot change only
 						// applies when the whole array is assigned back.
@@ -106,7 +106,7 @@ public class Terrian : MonoBehaviour {
 						grounds.materials = m;
 					}
 
-                        if (grounds.materials[k].name.ToString().Contains("tread_diff"))
+                        if (grounds.materials[k].name.Contains("tread_diff"))
                         {
                             Material[] m = grounds.materials;
                             m[k] = desert[3];
@@ -122,34 +122,34 @@ public class Terrian : MonoBehaviour {
             {
                 for (int k = 0; k < tree.materials.Length; k++)
                 {
-                    if (tree.materials[k].name.ToString().Contains("tree_01"))
+                    if (tree.materials[k].name.Contains("tree_01"))
                     {
                         Material[] m = tree.materials;
                         m[k] = treesMaterial[0];
                         tree.materials = m;
                   }
 
-                    if (tree.materials[k].name.ToString().Contains("tree_02"))
+                    if (tree.materials[k].name.Contains("tree_02"))
                     {
                         Material[] m = tree.materials;
                         m[k] = treesMaterial[1];
                         tree.materials = m;
                     }
 
-                    if (tree.materials[k].name.ToString().Contains("tree_03"))
+                    if (tree.materials[k].name.Contains("tree_03"))
                     {
                         Material[] m = tree.materials;
                         m[k] = treesMaterial[2];
                         tree.materials = m;
                     }
 
-                    if (tree.materials[k].name.ToString().Contains("tree_04"))
+                    if (tree.materials[k].name.Contains("tree_04"))
                     {
                         Material[] m = tree.materials;
                         m[k] = treesMaterial[3];
                         tree.materials = m;
                     }
-                    if (tree.materials[k].name.ToString().Contains("tree_05"))
+                    if (tree.materials[k].name.Contains("tree_05"))
                     {
                         Material[] m = tree.materials;
                         m[k] = treesMaterial[4];
@@ -168,12 +168,12 @@ public class Terrian : MonoBehaviour {
 
                 // Only rocks active in the hierarchy get snow. Inactive ones keep their current
                 // material until a grass or desert restore.
-                foreach (MeshRenderer All_rocks in All_rocks_meshes)
+                foreach (MeshRenderer rock in All_rocks_meshes)
                 {
-                    if (All_rocks.gameObject.activeInHierarchy)
+                    if (rock.gameObject.activeInHierarchy)
                     {
 
-                        All_rocks.material = snow_rocks_mat;
+                        rock.material = snow_rocks_mat;
                     }
                 }
 
@@ -184,14 +184,14 @@ public class Terrian : MonoBehaviour {
                         {
                             Debug.Log(grounds.materials[k].name);
 
-                            if (grounds.materials[k].name.ToString().Contains("dirt_diff"))
+                            if (grounds.materials[k].name.Contains("dirt_diff"))
                             {
                                 Material[] m = grounds.materials;
                                 m[k] = snow[0];
                                 grounds.materials = m;
                             }
 
-                            if (grounds.materials[k].name.ToString().Contains("moss_diff"))
+                            if (grounds.materials[k].name.Contains("moss_diff"))
                             {
                                 Material[] m = grounds.materials;
                                 m[k] = snow[1];
@@ -200,7 +200,7 @@ public class Terrian : MonoBehaviour {
 
 
 
-                            if (grounds.materials[k].name.ToString().Contains("tread_diff"))
+                            if (grounds.materials[k].name.Contains("tread_diff"))
                             {
                                 Material[] m = grounds.materials;
                                 m[k] = snow[2];
@@ -218,34 +218,34 @@ public class Terrian : MonoBehaviour {
             {
                 for (int k = 0; k < tree.materials.Length; k++)
                 {
-                    if (tree.materials[k].name.ToString().Contains("tree_01"))
+                    if (tree.materials[k].name.Contains("tree_01"))
                     {
                         Material[] m = tree.materials;
                         m[k] = treesMaterial[5];
                         tree.materials = m;
                     }
 
-                    if (tree.materials[k].name.ToString().Contains("tree_02"))
+                    if (tree.materials[k].name.Contains("tree_02"))
                     {
                         Material[] m = tree.materials;
                         m[k] = treesMaterial[6];
                         tree.materials = m;
                     }
 
-                    if (tree.materials[k].name.ToString().Contains("tree_03"))
+                    if (tree.materials[k].name.Contains("tree_03"))
                     {
                         Material[] m = tree.materials;
                         m[k] = treesMaterial[7];
                         tree.materials = m;
                     }
 
-                    if (tree.materials[k].name.ToString().Contains("tree_04"))
+                    if (tree.materials[k].name.Contains("tree_04"))
                     {
                         Material[] m = tree.materials;
                         m[k] = treesMaterial[8];
                         tree.materials = m;
                     }
-                    if (tree.materials[k].name.ToString().Contains("tree_05"))
+                    if (tree.materials[k].name.Contains("tree_05"))
                     {
                         Material[] m = tree.materials;
                         m[k] = treesMaterial[9];
@@ -276,21 +276,21 @@ public class Terrian : MonoBehaviour {
 					{
 						Debug.Log(grounds.materials[k].name);
 
-					if(grounds.materials[k].name.ToString().Contains("dirt_diff"))
+					if(grounds.materials[k].name.Contains("dirt_diff"))
 						{
 							Material[] m = grounds.materials;
 							m[k] = desert[0];
 							grounds.materials = m;
 						}
 
-					if(grounds.materials[k].name.ToString().Contains("rocks_diff"))
+					if(grounds.materials[k].name.Contains("rocks_diff"))
 						{
 							Material[] m = grounds.materials;
 							m[k] = desert[1];
 							grounds.materials = m;
 						}
 
-					if(grounds.materials[k].name.ToString().Contains("moss_diff"))
+					if(grounds.materials[k].name.Contains("moss_diff"))
 						{
 							Material[] m = grounds.materials;
 							m[k] = desert[2];
@@ -299,7 +299,7 @@ public class Terrian : MonoBehaviour {
 
 
 
-					if(grounds.materials[k].name.ToString().Contains("tread_diff"))
+					if(grounds.materials[k].name.Contains("tread_diff"))
 						{
 							Material[] m = grounds.materials;
 							m[k] = desert[3];

@@ -28,10 +28,10 @@ public class Timer : MonoBehaviour
         PlayerPrefs.SetInt("timeUp", 0);
         PlayerPrefs.Save();
 
-        string sceneName = PlayerPrefs.GetInt("Level").ToString();
+        string level = PlayerPrefs.GetInt("Level").ToString();
 
         // Levels outside 1 to 20 leave minutes at 0.
-        switch (sceneName)
+        switch (level)
         {
             case "1":
                 minutes = 5f;

@@ -367,11 +367,11 @@ public class Vehicle_Shift : MonoBehaviour
 				
 	}
 	/// <summary>
-	/// Activates only the arrow at aIindex_; an index outside the array turns every arrow off.
+	/// Activates only the arrow at index; an index outside the array turns every arrow off.
 	/// </summary>
-	public	void Arrow_Object_On_Off(int aIindex_)
+	public	void Arrow_Object_On_Off(int index)
 	{
-			active_Index = aIindex_;
+			active_Index = index;
 
 			for (int i = 0; i < Arrow_Object.Length; i++)
 			{

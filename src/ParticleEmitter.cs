@@ -16,9 +16,8 @@ public class ParticleEmitter : MonoBehaviour {
         {
             WheelComponent item = wheels[i];
             WheelHit hit;
-            WheelCollider col = item.collider;
             // With no ground hit, the wheel's emission is left as it was.
-            if (col.GetGroundHit(out hit))
+            if (item.collider.GetGroundHit(out hit))
             {
                 
                 if (hit.collider.tag.Equals("Street"))
